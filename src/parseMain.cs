@@ -966,8 +966,8 @@ E:\sf\源码\sourse.wks\ViewDLQ.frm";
             // Two separate arrays are needed because parsePublicVar blanks lines in the array it
             // is given; parsePrivateVar must still see the procedure bodies, so it gets its own
             // copy.
-            string[] s2 = s.Split(Environment.NewLine.ToCharArray());
-            string[] s3 = s.Split(Environment.NewLine.ToCharArray());
+            string[] s2 = s.Split("\r\n".ToCharArray());
+            string[] s3 = s.Split("\r\n".ToCharArray());
             string[] varConst = parseVarConst(s2);
             if (varConst != null)
             {
@@ -1488,6 +1488,7 @@ E:\sf\源码\sourse.wks\ViewDLQ.frm";
 
         private void btnParseProc_Click(object sender, System.EventArgs e)
         {
+            callMain2(listViewProc, textBox3.Lines);
         }
 
         /// <summary>
@@ -1513,7 +1514,7 @@ E:\sf\源码\sourse.wks\ViewDLQ.frm";
             if (s == null)
                 return;
             s = replace2bank(s);
-            string[] s2 = s.Split(Environment.NewLine.ToCharArray());
+            string[] s2 = s.Split("\r\n".ToCharArray());
             string[] varConst = parseVarConst(s2);
             if (varConst != null)
             {
