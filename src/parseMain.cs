@@ -797,8 +797,8 @@ E:\sf\源码\sourse.wks\ViewDLQ.frm";
             {
                 try
                 {
-                    StreamReader mySr = new StreamReader(fileName, Encoding.Default);
-                    return mySr.ReadToEnd();
+                    using (StreamReader mySr = new StreamReader(fileName, Encoding.Default))
+                        return mySr.ReadToEnd();
                 }
                 catch
                 {
@@ -909,7 +909,7 @@ E:\sf\源码\sourse.wks\ViewDLQ.frm";
                         // A row identical to one already written is left out, so duplicate rows
                         // appear once. The search grows with the output, so large grids save
                         // slowly.
-                        if (txtContent.IndexOf(lvLine) == -1)
+                        if (("\r\n" + txtContent).IndexOf("\r\n" + lvLine) == -1)
                             txtContent += lvLine;
                     }
                     try
@@ -1104,8 +1104,8 @@ E:\sf\源码\sourse.wks\ViewDLQ.frm";
                             string[] declares = sSrc[i].Trim().Substring(sSrc[i].Trim().IndexOf(" ")).Split(",".ToCharArray());
                             foreach (string s in declares)
                             {
-                                if (s.Trim().ToUpper().IndexOf("AS") != -1)
-                                    strTemp += s.Trim().Substring(0, s.Trim().ToUpper().IndexOf("AS")) + "\r" + s.Trim() + "\r局部变量";
+                                if (s.Trim().ToUpper().IndexOf(" AS ") != -1)
+                                    strTemp += s.Trim().Substring(0, s.Trim().ToUpper().IndexOf(" AS ") + 1) + "\r" + s.Trim() + "\r局部变量";
                                 else if (s.Trim().ToUpper().IndexOf("'") != -1)
                                     strTemp += s.Trim().Substring(0, s.Trim().ToUpper().IndexOf("'")) + "\r" + s.Trim() + "\r局部变量";
                                 else
@@ -1141,8 +1141,8 @@ E:\sf\源码\sourse.wks\ViewDLQ.frm";
                             string[] declares = sSrc[i].Trim().Substring(sSrc[i].Trim().IndexOf(" ")).Split(",".ToCharArray());
                             foreach (string s in declares)
                             {
-                                if (s.Trim().ToUpper().IndexOf("AS") != -1)
-                                    strTemp += s.Trim().Substring(0, s.Trim().ToUpper().IndexOf("AS")) + "\r" + s.Trim() + "\r局部变量";
+                                if (s.Trim().ToUpper().IndexOf(" AS ") != -1)
+                                    strTemp += s.Trim().Substring(0, s.Trim().ToUpper().IndexOf(" AS ") + 1) + "\r" + s.Trim() + "\r局部变量";
                                 else if (s.Trim().ToUpper().IndexOf("'") != -1)
                                     strTemp += s.Trim().Substring(0, s.Trim().ToUpper().IndexOf("'")) + "\r" + s.Trim() + "\r局部变量";
                                 else
@@ -1302,11 +1302,11 @@ E:\sf\源码\sourse.wks\ViewDLQ.frm";
                     string[] declares = sSrc[i].Trim().Substring(sSrc[i].Trim().IndexOf(" ")).Split(",".ToCharArray());
                     foreach (string s in declares)
                     {
-                        // The name is the text before the first "AS" found in the upper-cased
+                        // The name is the text up to the first " AS " found in the upper-cased
                         // entry, so "x As Integer" gives "x ". An entry without AS but with a
                         // comment is cut at the quote mark.
-                        if (s.Trim().ToUpper().IndexOf("AS") != -1)
-                            strTemp += s.Trim().Substring(0, s.Trim().ToUpper().IndexOf("AS")) + "\r" + s.Trim() + "\r" + getVarDomain(sSrc[i]);
+                        if (s.Trim().ToUpper().IndexOf(" AS ") != -1)
+                            strTemp += s.Trim().Substring(0, s.Trim().ToUpper().IndexOf(" AS ") + 1) + "\r" + s.Trim() + "\r" + getVarDomain(sSrc[i]);
                         else if (s.Trim().ToUpper().IndexOf("'") != -1)
                             strTemp += s.Trim().Substring(0, s.Trim().ToUpper().IndexOf("'")) + "\r" + s.Trim() + "\r" + getVarDomain(sSrc[i]);
                         else
@@ -1357,8 +1357,7 @@ E:\sf\源码\sourse.wks\ViewDLQ.frm";
                 return null;
         }
         /// <summary>
-        /// Returns the token after "Function". A Declare Sub line has no such token and gives an
-        /// empty name.
+        /// Returns the token after "Function" or "Sub".
         /// </summary>
         string getAPIName(string srcCodeLine)
         {
@@ -1366,7 +1365,7 @@ E:\sf\源码\sourse.wks\ViewDLQ.frm";
             string varName = "";
             for (int i = 0; i < strs.Length; i++)
             {
-                if (strs[i].Trim().ToUpper() == "Function".ToUpper())
+                if (strs[i].Trim().ToUpper() == "Function".ToUpper() || strs[i].Trim().ToUpper() == "Sub".ToUpper())
                 {
                     if (i + 1 < strs.Length)
                         varName = strs[i + 1];

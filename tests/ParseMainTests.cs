@@ -13,9 +13,9 @@ public class ParseMainTests : IDisposable
         + "Private Const MAX_ITEMS = 10\r\nPublic Const APP_NAME = \"x\"\r\n"
         + "Private Type POINTAPI\r\n    x As Long\r\nEnd Type\r\n"
         + "Private Declare Function GetTickCount Lib \"kernel32\" () As Long\r\n"
-        + "Private mCount As Integer, mName As String\r\n"
-        + "Private Sub cmdOK_Click()\r\n    Dim i As Integer\r\nEnd Sub\r\n"
-        + "Public Function Calc(ByVal a As Long) As Long\r\n    Dim total As Long\r\nEnd Function\r\n";
+        + "Private mCount As Integer, lastName As String\r\n"
+        + "Private Sub cmdOK_Click()\r\n    Dim lastIndex As Integer\r\nEnd Sub\r\n"
+        + "Public Function Calc(ByVal a As Long) As Long\r\n    Dim basis As Long\r\nEnd Function\r\n";
 
     readonly parseMain form = new parseMain();
     readonly string file;
@@ -84,12 +84,12 @@ public class ParseMainTests : IDisposable
         Assert.Equal(new[] {
             new[] { "全局变量" },
             new[] { "mCount", "mCount As Integer", "局部共享", file },
-            new[] { "mName", "mName As String", "局部共享", file } },
+            new[] { "lastName", "lastName As String", "局部共享", file } },
             Rows("listViewPubvar").Select(r => r.Select(c => c.Trim()).ToArray()));
         Assert.Equal(new[] {
             new[] { "私有变量" },
-            new[] { "i", "i As Integer", "局部变量 来自事件/过程[cmdOK_Click]", file },
-            new[] { "total", "total As Long", "局部变量 来自函数[Calc]", file } },
+            new[] { "lastIndex", "lastIndex As Integer", "局部变量 来自事件/过程[cmdOK_Click]", file },
+            new[] { "basis", "basis As Long", "局部变量 来自函数[Calc]", file } },
             Rows("listViewPrivar").Select(r => r.Select(c => c.Trim()).ToArray()));
     }
 
