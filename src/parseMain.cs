@@ -232,7 +232,7 @@ namespace 读取vb组件列表
             this.btnParseControls.Size = new System.Drawing.Size (437, 23);
             this.btnParseControls.TabIndex = 3;
             this.btnParseControls.Text = "解析组件";
-            this.btnParseControls.Click += new System.EventHandler (this.button1_Click);
+            this.btnParseControls.Click += new System.EventHandler (this.btnParseControls_Click);
             // 
             // panel1
             // 
@@ -761,7 +761,7 @@ E:\sf\源码\sourse.wks\ViewDLQ.frm";
             this.Controls.Add (this.tabControl1);
             this.Name = "parseMain";
             this.Text = "解析vb组件";
-            this.Resize += new System.EventHandler (this.Form1_Resize);
+            this.Resize += new System.EventHandler (this.parseMain_Resize);
             this.tabControl1.ResumeLayout (false);
             this.tabPage1.ResumeLayout (false);
             this.tabPage2.ResumeLayout (false);
@@ -860,7 +860,7 @@ E:\sf\源码\sourse.wks\ViewDLQ.frm";
             MessageBox.Show("分析完毕！");
         }
 
-        private void button1_Click(object sender, System.EventArgs e)
+        private void btnParseControls_Click(object sender, System.EventArgs e)
         {
             callMain(listView1, textBox1.Lines);
         }
@@ -868,7 +868,7 @@ E:\sf\源码\sourse.wks\ViewDLQ.frm";
         /// <summary>
         /// Errors during layout are swallowed so that a resize never raises.
         /// </summary>
-        private void Form1_Resize(object sender, System.EventArgs e)
+        private void parseMain_Resize(object sender, System.EventArgs e)
         {
             try { listView1.Height = textBox1.Top - listView1.Top; }
             catch { }

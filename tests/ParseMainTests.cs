@@ -61,7 +61,7 @@ public class ParseMainTests : IDisposable
     [Fact]
     public void ControlsTabListsBeginLines()
     {
-        Click("button1_Click", "textBox1");
+        Click("btnParseControls_Click", "textBox1");
         Assert.Equal(new[] { new[] { file, "VB.Form", "frmMain" }, new[] { file, "VB.CommandButton", "cmdOK" } }, Rows("listView1"));
     }
 
