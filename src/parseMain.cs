@@ -833,8 +833,8 @@ E:\sf\源码\sourse.wks\ViewDLQ.frm";
                         // is then replaced by the file name to fill the first column, and any
                         // extra tokens become extra subitems.
                         string[] ss2 = ss.Split(" ".ToCharArray());
-                        string objName = ss2[1];
-                        string className = ss2[2];
+                        string className = ss2[1];
+                        string objName = ss2[2];
                         // Shows only the file name without its directory; a path without a
                         // backslash is shown as given.
                         if (fileName.LastIndexOf("\\") != -1)
